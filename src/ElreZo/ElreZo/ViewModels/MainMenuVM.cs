@@ -1,0 +1,46 @@
+using System;
+using System.Linq;
+
+using GalteTec.Enums;
+using GalteTec.Models;
+using GalteTec.Networks;
+
+namespace GalteTec.ViewModels
+{
+    public class MainMenuVM : BaseVM
+    {       
+        private MainMenuCellVM[] _menuCellVMs;
+
+		public MainMenuCellVM[] MenuCellVMs
+        {
+            get
+            {
+                return _menuCellVMs;
+            }
+            set
+            {
+                _menuCellVMs = value;
+            }
+        }
+
+		public MainMenuVM(MainMenuItem[] menuItems)
+        {
+            _menuCellVMs = menuItems.Select(item => new MainMenuCellVM(item.Title, item.UUID, item.Type, item.CountChildrens)).ToArray();
+        }
+
+		public MainMenuVM()
+        {
+            this.GetMainMenu();
+		}
+
+		public async void GetMainMenu()
+        {
+            MainMenuItem[] items = await ApiController.Instance.GetMainMenu();
+            _menuCellVMs = items == null ? null : items
+                .Select(item => new MainMenuCellVM(item.Title, item.UUID, item.Type, item.CountChildrens))
+                .ToArray();
+
+            DidUpdate?.Invoke(this);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using Foundation;
+using GalteTec.ViewModels;
+
+namespace GalteTec
+{
+    public interface ITabDelegate
+    {
+        void CloseTab(TabCellVM tabCellVM);
+    }
+}
