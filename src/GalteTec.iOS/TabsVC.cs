@@ -38,6 +38,7 @@ namespace GalteTec
         {
             set
             {
+                base.CollectionView = value;
             }
         }
 
@@ -81,7 +82,7 @@ namespace GalteTec
         /// </summary>
         protected override void ParentViewInit()
         {
-            // Do nothing
+            CollectionView = collectionView;
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System;
 using CoreGraphics;
 using Foundation;
 using GalteTec.ViewModels;
-using ObjCRuntime;
 using Microsoft.AppCenter.Analytics;
 
 namespace GalteTec.UI
@@ -15,6 +14,10 @@ namespace GalteTec.UI
     /// <typeparam name="VCM"></typeparam>
     public abstract class BaseTabsVC<VC, VCM> : BaseCollectionVC<TabsVM<VCM>, TabCVCell, TabCellVM>, ITabDelegate where VC : BaseVC<VCM> where VCM : BaseTabContentVM
     {
+        private VC currentViewController;
+        private bool didOpen;
+        private int openTabIndex;
+
         /// <summary>
         /// Collection view layout
         /// </summary>
@@ -30,8 +33,16 @@ namespace GalteTec.UI
         /// </summary>
         protected virtual VC CurrentViewController
         {
+            get
+            {
+                return currentViewController;
+            }
             set
             {
+                currentViewController?.View.RemoveFromSuperview();
+                currentViewController = value;
+                if (currentViewController != null)
+                    View.AddSubview(currentViewController.View);
             }
         }
 
@@ -40,8 +51,13 @@ namespace GalteTec.UI
         /// </summary>
         public bool DidOpen
         {
+            get
+            {
+                return didOpen;
+            }
             set
             {
+                didOpen = value;
             }
         }
 
@@ -50,8 +66,24 @@ namespace GalteTec.UI
         /// </summary>
         public int OpenTabIndex
         {
+            get
+            {
+                return openTabIndex;
+            }
             set
             {
+                openTabIndex = value;
+            }
+        }
+
+        /// <summary>
+        /// One tab cell a tab
+        /// </summary>
+        protected override TabCellVM[] CellVMs
+        {
+            get
+            {
+                return ViewModel.TabCellVMs;
             }
         }
 
@@ -62,7 +94,9 @@ namespace GalteTec.UI
         /// <param name="shouldSelect">Should auto select it</param>
         public void LoadNewTab(VCM viewModel, bool shouldSelect)
         {
-            // Do nothing
+            CollectionView.ReloadData();
+            if (shouldSelect)
+                OpenTab(viewModel);
         }
 
         /// <summary>
@@ -71,7 +105,7 @@ namespace GalteTec.UI
         /// <param name="viewModel">this is the view model that corresponds to the tab that was selected</param>
         public virtual void OpenTab(VCM viewModel)
         {
-            // Do nothing
+            OpenTab(ViewModel.ContentVMs.IndexOf(viewModel));
         }
 
         /// <summary>
@@ -80,7 +114,12 @@ namespace GalteTec.UI
         /// <param name="tabIndex"></param>
         public virtual void OpenTab(int tabIndex)
         {
-            //Do nothing
+            var viewController = Activator.CreateInstance<VC>();
+            viewController.ViewModel = ViewModel.ContentVMs[tabIndex];
+            CurrentViewController = viewController;
+            OpenTabIndex = tabIndex;
+            DidOpen = true;
+            DidOpenTab(tabIndex);
         }
 
 
@@ -90,7 +129,7 @@ namespace GalteTec.UI
         /// <param name="viewModel"></param>
         public virtual void CloseTab(TabCellVM viewModel)
         {
-            // Do nothing
+            CloseTab(Array.IndexOf(ViewModel.TabCellVMs, viewModel));
         }
 
         /// <summary>
@@ -99,7 +138,34 @@ namespace GalteTec.UI
         /// <param name="tabIndex"></param>
         public virtual void CloseTab(int tabIndex)
         {
-            //Do nothing
+            WillCloseTab(tabIndex);
+            ViewModel.RemoveTab(ViewModel.ContentVMs[tabIndex]);
+            CollectionView.ReloadData();
+            if (tabIndex < OpenTabIndex)
+                OpenTabIndex--;
+            else if (tabIndex == OpenTabIndex && ViewModel.ContentVMs.Count > 0)
+                OpenTab(Math.Min(tabIndex, ViewModel.ContentVMs.Count - 1));
+            else if (tabIndex == OpenTabIndex)
+            {
+                CurrentViewController = null;
+                DidOpen = false;
+            }
+        }
+
+        /// <summary>
+        /// Runs when the selected tab is opened.
+        /// </summary>
+        /// <param name="tabIndex">Tab index that was opened</param>
+        public virtual void DidOpenTab(int tabIndex)
+        {
+        }
+
+        /// <summary>
+        /// This runs whenever a tab selected is about to be closed.
+        /// </summary>
+        /// <param name="tabIndex">Index of tab that was unselected</param>
+        public virtual void WillCloseTab(int tabIndex)
+        {
         }
         /// <summary>
         /// Handles selecting the tab the user selected
@@ -107,7 +173,7 @@ namespace GalteTec.UI
         /// <param name="indexPath">Index path.</param>
         protected override void CellSelected(NSIndexPath indexPath)
         {
-            // Do nothing
+            OpenTab(indexPath.Row);
         }
 
         /// <summary>
@@ -117,7 +183,7 @@ namespace GalteTec.UI
         /// <param name="indexPath">Index path.</param>
         protected override void CellAfterLoad(TabCVCell cell, NSIndexPath indexPath)
         {
-            // Do nothing
+            cell.TabDelegate = this;
         }
 
         /// <summary>

@@ -41,7 +41,13 @@ namespace GalteTec.UI
 			set
 			{
 				this.menuTableView = value;
+				base.TableView = value;
 			}
+		}
+
+		protected override MainMenuCellVM[] CellVMs
+		{
+			get { return this.ViewModel.MenuCellVMs; }
 		}
 		private UIActivityIndicatorView Spinner
 		{
@@ -118,7 +124,7 @@ namespace GalteTec.UI
 		public override void ViewDidLoad()
 		{
 			base.ViewDidLoad();
-			this.menuTableView = ViewFactory.CreateTable(this.ParentView.Frame, this.ContentInsets);
+			this.TableView = ViewFactory.CreateTable(this.ParentView.Frame, this.ContentInsets);
 			this.menuTableView.Hidden = true;
 			this.menuTableView.AlwaysBounceVertical = false;
 			this.ParentView.AddSubview(this.menuTableView);
@@ -183,8 +189,16 @@ namespace GalteTec.UI
 		{
 			if (this.mainMenuDelegate != null)
 			{
-				this.mainMenuDelegate.OnMenuClicked();
+				this.mainMenuDelegate.MainMenuItemSelected(this.ViewModel.MenuCellVMs[indexPath.Row].Item);
 			}
+		}
+
+		public void InitializateOrUpdate(MainMenuVM viewModel, UIView parentView, string title)
+		{
+			this.Title = title;
+			this.View.Frame = parentView.Bounds;
+			this.ViewModel = viewModel;
+			this.ViewModelDidUpdate(viewModel);
 		}
 
 		public override void ViewDidLayoutSubviews()

@@ -43,7 +43,13 @@ namespace GalteTec.UI
 			set
 			{
 				this.menuTableView = value;
+				base.TableView = value;
 			}
+		}
+
+		protected override NavigationItemCellVM[] CellVMs
+		{
+			get { return this.ViewModel.MenuCellVMs; }
 		}
 		private UIActivityIndicatorView Spinner
 		{
@@ -123,7 +129,7 @@ namespace GalteTec.UI
 		{
 			base.ViewDidLoad();
 			this.CreateBackButton();
-			this.menuTableView = ViewFactory.CreateTable(this.ParentView.Frame, this.ContentInsets);
+			this.TableView = ViewFactory.CreateTable(this.ParentView.Frame, this.ContentInsets);
 			this.menuTableView.Hidden = true;
 			this.menuTableView.AlwaysBounceVertical = false;
 			this.ParentView.AddSubview(this.menuTableView);
@@ -190,7 +196,7 @@ namespace GalteTec.UI
 		{
 			if (this.navigationMenuDelegate != null)
 			{
-				this.navigationMenuDelegate.OnMenuClicked();
+				this.navigationMenuDelegate.NavigationMenuItemSelected(this.ViewModel.MenuCellVMs[indexPath.Row].Item);
 			}
 		}
 
@@ -222,7 +228,7 @@ namespace GalteTec.UI
 
 		private void BackButton_TouchUpInside(object o, EventArgs e)
 		{
-			this.navigationMenuDelegate.OnMenuBack();
+			this.NavigationController.PopViewController(true);
 		}
 		#endregion
 

@@ -1,5 +1,6 @@
 using System;
 using Newtonsoft.Json;
+using GalteTec.Enums;
 
 namespace GalteTec.Models
 {
@@ -23,6 +24,9 @@ namespace GalteTec.Models
 
         [JsonProperty(PropertyName = "sortOrder")]
         public int SortOrder { get; set; }
+
+        [JsonProperty(PropertyName = "type")]
+        public ContentType Type { get; set; }
 
         public void Dispose()
         {

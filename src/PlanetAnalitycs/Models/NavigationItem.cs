@@ -1,7 +1,6 @@
 using System;
 using Newtonsoft.Json;
 using GalteTec.Enums;
-using GalteTec.Extensions;
 using GalteTec.ViewModels;
 
 namespace GalteTec.Models

@@ -43,7 +43,7 @@ namespace GalteTec.Service
             {
                 if (trackCrash)
                 // Debugging your product? Testing beta version?
-                Crashes.TrackError(e.Report.Exception, new Dictionary<string, string> { { "UserName", App.GlobalSession.UserName } });
+                Crashes.TrackError(e.Report.Exception, new Dictionary<string, string> { { "UserName", AppContext.GlobalSession.UserName } });
 
             }
             catch (Exception ex)

@@ -2,6 +2,7 @@ using System.IO;
 using UIKit;
 using Plugin.Settings;
 using Plugin.Settings.Abstractions;
+using GalteTec.Helpers;
 
 namespace GalteTec.Service
 {

@@ -8,9 +8,7 @@ using Foundation;
 using Plugin.Settings;
 using GalteTec.Models;
 using Newtonsoft.Json;
-using GalteTec.Cells;
 using UIKit;
-using GalteTec.Extensions;
 using System.Net.Http.Headers;
 
 namespace GalteTec.Service

@@ -10,6 +10,10 @@ namespace GalteTec.ViewModels
 
         public NavigationItem Item
         { 
+            get
+            {
+                return _item;
+            }
             set
             {
                 _item = value;
@@ -31,6 +35,10 @@ namespace GalteTec.ViewModels
         public NavigationItemCellVM(NavigationItem item)
         {
             Item = item;
+        }
+
+        public NavigationItemCellVM(NavigationItem item, ContentType? type, string uuid) : this(item)
+        {
         }
     }
 }

@@ -4,12 +4,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Foundation;
 using GalteTec.Service;
-using ObjCRuntime;
 using System.Runtime.CompilerServices;
 using System.Net.Http;
 using Newtonsoft.Json;
 using System.Security.Authentication;
-using GalteTec.Cells;
 using System.Net.NetworkInformation;
 using UIKit;
 
@@ -22,14 +20,26 @@ namespace GalteTec.ViewModels
         {
             get; private set;
         }
+        public TM CurrentTabVM
+        {
+            get
+            {
+                return listTabContVM.LastOrDefault();
+            }
+        }
+
         public List<TM> ContentVMs
         {
+            get
+            {
+                return listTabContVM;
+            }
             set
             {
                 listTabContVM = value;
                 TabCellVMs = listTabContVM.Select(e =>
                 {
-                    return new TabCellVM
+                    return new TabCellVM(e.Title, e)
                     {
                         Title = e.Title,
                         IsSelected = false,
@@ -70,7 +80,7 @@ namespace GalteTec.ViewModels
             listTabContVM.Add(tabViewModel);
             var tabCellVMslist = new List<TabCellVM>(TabCellVMs)
             {
-                new TabCellVM
+                new TabCellVM(tabViewModel.Title, tabViewModel)
                 {
                     Title = tabViewModel.Title,
                     IsSelected = false,

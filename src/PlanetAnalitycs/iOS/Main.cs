@@ -8,15 +8,13 @@ using Microsoft.AppCenter;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
 using GalteTec.Enums;
-using CoreFoundation;
+using GalteTec.Service;
+using GalteTec.UI;
+using GalteTec.ViewModels;
 using System.Net.Http;
-using GalteTec.Cells;
 using CoreGraphics;
-using Plugin.Connectivity;
 using System.Net.NetworkInformation;
-using Plugin.Connectivity.Abstractions;
 using System.Net.Http.Headers;
-using GalteTec.Extensions;
 
 namespace GalteTec
 {
@@ -39,6 +37,19 @@ namespace GalteTec
             {
                 _window = value;
             }
+        }
+
+        public override bool FinishedLaunching(UIApplication application, NSDictionary launchOptions)
+        {
+            AppCenterMS.ConnectToCrasher();
+
+            Window = new UIWindow(UIScreen.MainScreen.Bounds);
+            var authorizationVC = UIStoryboard.FromName("Main", null).InstantiateViewController("AuthorizationVC") as AuthorizationVC;
+            authorizationVC.ViewModel = new AuthorizationVM();
+            _window.RootViewController = new UINavigationController(authorizationVC);
+            _window.MakeKeyAndVisible();
+
+            return true;
         }
         public override void OnResignActivation(UIApplication application)
         {

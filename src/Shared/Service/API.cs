@@ -46,7 +46,7 @@ namespace GalteTec.Service
 
             public virtual string GetRequestString()
             {
-                return "/test/mobil/list.jsp";
+                return "/test/mobil/list.jsp?" + APICommand();
             }
 
             public virtual string APICommand()
@@ -104,9 +104,15 @@ namespace GalteTec.Service
             private string clientId = "<client-id>";
             private string clientSecret = "";
 
+            public GetToken(string username, string password)
+            {
+                this.username = username;
+                this.password = password;
+            }
+
             public override string APICommand()
             {
-                return "grant_type=password&username=<username>&password=<password>&client_id=<client-id>";
+                return "grant_type=" + grantType + "&username=" + Uri.EscapeDataString(username) + "&password=" + Uri.EscapeDataString(password) + "&client_id=" + Uri.EscapeDataString(clientId);
             }
         }
 

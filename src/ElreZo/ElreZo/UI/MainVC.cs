@@ -43,6 +43,11 @@ namespace GalteTec.UI
         private NSLayoutConstraint _marginLeft;
         private NSLayoutConstraint _marginRight;
         private NSLayoutConstraint _marginFullScreenButton;
+        private TabsVM<DashboardVM> _tabsVM = new TabsVM<DashboardVM>(new DashboardVM[0]);
+        private Settings _settings = new Settings();
+        private Repository _imageRepository = new Repository();
+        private Repository _cellRepository = new Repository();
+        private Repository _contentRepository = new Repository();
 
 		protected override UIView ParentView
         {
@@ -393,7 +398,8 @@ namespace GalteTec.UI
             UIApplication.SharedApplication.NetworkActivityIndicatorVisible = true;
             base.ViewDidLoad();
 
-            ParentViewInit();
+            ViewModelDidUpdate(_tabsVM);
+            ViewModelDidUpdate(new MainMenuVM());
 
             var SwipeRight = new UISwipeGestureRecognizer(this.HandleSwipeRight);
             SwipeRight.Direction = UISwipeGestureRecognizerDirection.Right;
@@ -425,12 +431,12 @@ namespace GalteTec.UI
         {
 			switch (viewModel)
 			{
-				case TabsVM tabsVm:
+				case TabsVM<DashboardVM> tabsVm:
 					if(TabsViewController == null)
 					{
 						var storyboard = UIStoryboard.FromName("Main", null);
 						TabsViewController = storyboard.InstantiateViewController("TabsVC") as TabsVC;
-						TabsViewController.Initialization(tabsVm.Tabs);
+						TabsViewController.ViewModel = tabsVm;
                         TabsView.Subviews[1].RemoveFromSuperview();
 						TabsView.AddSubview(TabsViewController.View);
 
@@ -446,7 +452,7 @@ namespace GalteTec.UI
 					else
 					{
 						var tabCell = tabsVm.CurrentTabVM;
-						TabsViewController.Update(tabCell);
+						TabsViewController.LoadNewTab(tabCell, true);
 					}
 					break;
 			    case MainMenuVM mainMenuVm:
@@ -454,7 +460,7 @@ namespace GalteTec.UI
 					{
 						var storyboard = UIStoryboard.FromName("Main", null);
 						MainMenuVC = storyboard.InstantiateViewController("MainMenuVC") as MainMenuVC;
-                        MainMenuVC.Delegate = this;
+                        MainMenuVC.MainMenuDelegate = this;
 						if(MainMenuAreaView.Subviews.Length > 0)
                             MainMenuAreaView.Subviews[0].RemoveFromSuperview();
 						MainMenuAreaView.AddSubview(MainMenuVC.View);
@@ -481,6 +487,27 @@ namespace GalteTec.UI
 
 		protected override void ParentViewInit()
         {
+            TabsView = contentView;
+            WelcomeLabel = labelUserName;
+            ButtonMenu = menuButton;
+            NavigationView = navigationView;
+            Bar = new UIView();
+            LabelBar = new UILabel();
+            FullScreenButton = new UIButton();
+            Bar.AddSubviews(LabelBar, FullScreenButton);
+            MainMenuAreaView = new UIView();
+            MainMenuRightBorder = new UIView();
+            TabContentView = new UIView();
+            TabsView.AddSubviews(MainMenuRightBorder, TabContentView);
+            View.AddSubviews(Bar, MainMenuAreaView);
+            MainMenuWidth = 320;
+            MainMenuWidthMinimized = 64;
+            MainMenuAreaWidthConstraint = NSLayoutConstraint.Create(MainMenuAreaView, NSLayoutAttribute.Width, NSLayoutRelation.Equal, 1, MainMenuWidth);
+            MarginLeft = NSLayoutConstraint.Create(MainMenuAreaView, NSLayoutAttribute.Left, NSLayoutRelation.Equal, View, NSLayoutAttribute.Left, 1, 0);
+            MarginRight = NSLayoutConstraint.Create(TabsView, NSLayoutAttribute.Right, NSLayoutRelation.Equal, View, NSLayoutAttribute.Right, 1, 0);
+            MarginFullScreenButton = NSLayoutConstraint.Create(FullScreenButton, NSLayoutAttribute.Left, NSLayoutRelation.Equal, Bar, NSLayoutAttribute.Left, 1, 0);
+            NSLayoutConstraint.ActivateConstraints(new[] { MainMenuAreaWidthConstraint, MarginLeft, MarginRight, MarginFullScreenButton });
+
             _tabsView.BackgroundColor = UIColor.White;
             _mainMenuAreaView.BackgroundColor = UIColor.White;
             _mainMenuRightBorder.BackgroundColor = UIColor.Gray;
@@ -534,19 +561,25 @@ namespace GalteTec.UI
 
         public void MainMenuItemSelected(MainMenuItem mainMenuItem)
         {
-                _menuNavigationController.PushMenu(new NavigationMenuVM(mainMenuItem.Title, mainMenuItem.UUID));
+                new NavigationMenuVM(mainMenuItem.Title, mainMenuItem.UUID).DidUpdate = ViewModelDidUpdate;
         }
 
 		public void NavigationMenuItemSelected(NavigationItem navigationItem)
         {
-            if(navigationItem.Childrens.Count != 0)
+            if(navigationItem.NumberChildren != 0)
             {
-                _menuNavigationController.PushMenu(new NavigationMenuVM(navigationItem.Label, navigationItem.Obj_ref.UUID));
+                _menuNavigationController.PushMenu(new NavigationMenuVM(navigationItem.Name, navigationItem.RefID));
             }
             else
             {
-                _tabsVM.AddTab(navigationItem.Label, navigationItem.Obj_ref.UUID, (int)navigationItem.Obj_ref._ContentTypeUUID);
+                _tabsVM.AddTab(new DashboardVM(new NSUrl(AppContext.GlobalSession.GetRootFolderURL(navigationItem.RefID)), navigationItem.Name, navigationItem.RefID) { Type = (int)navigationItem.Type });
+                ViewModelDidUpdate(_tabsVM);
             }
+        }
+
+		partial void MenuButton_TouchUpInside(UIButton sender)
+        {
+			MinimizeOrMaximizeMenu();
         }
 
 		public void HiddenContentView()

@@ -38,10 +38,19 @@ namespace GalteTec.ViewModels
             Settings.ProtocolSocket = protocol;
         }
 
+        /// <summary>
+        /// Submits the login form: saves what was entered and asks the server for a token
+        /// </summary>
+        public void GoToMenu(string url, string login, string password, string port, string portApi, string protocol)
+        {
+            SaveUsersData(url, login, password, port, portApi, protocol);
+            Authorization();
+        }
+
 		public async void Authorization()
         {
             TokenData tokData = await ApiController.Instance.Authorization(Settings.LoginUser, Settings.PasswordUser);
-            this._token = tokData.Token;
+            this._token = tokData?.AccessToken;
 			DidUpdate?.Invoke(this);
         }
     }

@@ -4,5 +4,6 @@ namespace GalteTec.ViewModels
     {
 		public abstract string Title { get; set; }
 		public abstract string ContentID { get; set; }
+        public int Type { get; set; }
     }
 }

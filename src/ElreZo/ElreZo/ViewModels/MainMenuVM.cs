@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 
 using GalteTec.Enums;
 using GalteTec.Models;
@@ -30,15 +31,16 @@ namespace GalteTec.ViewModels
 
 		public MainMenuVM()
         {
-            this.GetMainMenu();
+            _ = this.LoadApplicationMenu();
 		}
 
-		public async void GetMainMenu()
+		public async Task LoadApplicationMenu()
         {
             MainMenuItem[] items = await ApiController.Instance.GetMainMenu();
             _menuCellVMs = items == null ? null : items
                 .Select(item => new MainMenuCellVM(item.Title, item.UUID, item.Type, item.CountChildrens))
                 .ToArray();
+            ViewState = items == null ? ViewStateError : ViewStateLoaded;
 
             DidUpdate?.Invoke(this);
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 
 using Newtonsoft.Json;
 
@@ -61,20 +62,21 @@ namespace GalteTec.ViewModels
         {
             _title = title;
             _parentUUID = rootUUID;
-            GetNavigationItems();
+            _ = LoadApplicationMenu();
         }
 
-        public async void GetNavigationItems()
+        public async Task LoadApplicationMenu()
         {
 
             NavigationItem[] items = await ApiController.Instance.GetNavigationMenu(_parentUUID);
 
             _menuItemVMs = items?.Select(item => new NavigationItemCellVM(item,
-                        item?.Obj_ref?.DynamicContentCount == 0 && item?.Childrens?.Count == 0 && item?.Obj_ref?._ContentTypeUUID == ContentType.ContentType_Section ? item?.Parent?.Obj_ref?._ContentTypeUUID :
-                        item?.Obj_ref?._ContentTypeUUID,
-                        item?.Obj_ref?.DynamicContentCount == 0 && item?.Childrens?.Count == 0 && item?.Obj_ref?._ContentTypeUUID == ContentType.ContentType_Section ? item?.Parent?.Obj_ref?.UUID :
-                        item?.Obj_ref?.UUID
+                        item?.NumberChildren == 0 && item?.Type == ContentType.Folder ? ContentType.Folder :
+                        item?.Type,
+                        item?.NumberChildren == 0 && item?.Type == ContentType.Folder ? item?.ParentId :
+                        item?.RefID
                     )).ToArray();
+            ViewState = items == null ? ViewStateError : ViewStateLoaded;
 
 			DidUpdate?.Invoke(this);
         }

@@ -27,6 +27,10 @@ namespace GalteTec.ViewModels
             }
         }
 
+        public bool IsSelected { get; set; }
+
+        public int Type { get; set; }
+
 		public BaseTabContentVM TabContentVM
         {
             get
@@ -37,6 +41,11 @@ namespace GalteTec.ViewModels
             {
                 this._tabContentVM = value;
             }
+        }
+
+        public bool Equals(TabCellVM other)
+        {
+            return other != null && ContentID == other.ContentID;
         }
 
 		public override void Dispose ()

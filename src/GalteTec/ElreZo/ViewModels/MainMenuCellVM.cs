@@ -62,6 +62,7 @@ namespace GalteTec.ViewModels
 
         public MainMenuCellVM(string title, string uuid, ContentType type, int countChildrens)
         {
+            this._item = new MainMenuItem(title, countChildrens, uuid);
             this._type = type;
             this._countChildrens = countChildrens;
         }

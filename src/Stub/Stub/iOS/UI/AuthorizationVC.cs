@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using Foundation;
+using GalteTec.Helpers;
+using GalteTec.Service;
 using GalteTec.ViewModels;
 using UIKit;
 
@@ -94,7 +96,6 @@ namespace GalteTec.UI
         UIImageView Background { get { return background; } set
             {
                 background = value;
-                BackgroundView.InsertSubview(value, 0);
             } 
         }
         UIImageView ImageView { set
@@ -264,6 +265,35 @@ namespace GalteTec.UI
         protected override void ParentViewInit()
         {
             ParentView = View;
+            WebLogin.UsersSettignsVC = this;
+            ScrollView = new UIScrollView(View.Bounds) { ContentSize = View.Bounds.Size };
+            MainView = new UIView(View.Bounds);
+            BackgroundView = new UIView(View.Bounds);
+            ImageView = logoImage;
+            LabelAuth = labelAuth;
+            LabelUrl = new UILabel { Text = "Сервер" };
+            URLField = new UITextField();
+            LineURL = new UIView();
+            LabelPort = new UILabel { Text = "Порт" };
+            PortField = new UITextField();
+            LinePort = new UIView();
+            LabelPortApi = new UILabel { Text = "Порт API" };
+            PortApiField = new UITextField();
+            LinePortApi = new UIView();
+            ComboBox = new UIView();
+            ComboBoxLabel = new UILabel { Text = "Протокол" };
+            ComboBoxText = new UILabel { Text = Settings.ProtocolSocket };
+            ComboBoxImage = new UIImageView();
+            ComboBox.AddGestureRecognizer(new UITapGestureRecognizer(() => AlertMessage.ShowDialog(() => comboBoxText.Text = Settings.ProtocolSocket)));
+            LabelLogin = labelLogin;
+            LoginField = loginField;
+            LineLogin = new UIView();
+            LabelPassword = labelPassword;
+            PasswordField = passwordField;
+            LinePassword = new UIView();
+            VisiblePasswordImage = new UIImageView(new UIImage("VisiblePasswordOn.png"));
+            ButtonLogin = buttonLogin;
+            Spinner = new UIActivityIndicatorView();
         }
 
         void ButtonLogin_TouchUpInside(object sender, EventArgs e)
@@ -271,7 +301,7 @@ namespace GalteTec.UI
             buttonLogin.Alpha = 0.3f;
             buttonLogin.UserInteractionEnabled = false;
 
-            ViewModel.GoToMenu();
+            ViewModel.GoToMenu(URLField.Text, LoginField.Text, PasswordField.Text, PortField.Text, PortApiField.Text, comboBoxText.Text);
         }
 
         public override void ViewDidLoad()
@@ -410,7 +440,7 @@ namespace GalteTec.UI
 
                 buttonLogin.UserInteractionEnabled = false;
 
-                ViewModel.TryAuth();
+                ViewModel.GoToMenu(URLField.Text, LoginField.Text, PasswordField.Text, PortField.Text, PortApiField.Text, comboBoxText.Text);
 
                 buttonLogin.UserInteractionEnabled = true;
                 return true;
@@ -455,6 +485,12 @@ namespace GalteTec.UI
 
         protected override void ViewModelDidUpdate(BaseVM viewModel)
         {
+            buttonLogin.Alpha = 1.0f;
+            buttonLogin.UserInteractionEnabled = true;
+            if (ViewModel.Token != null)
+                NavigationController.PushViewController(UIStoryboard.FromName("Main", null).InstantiateViewController("WelcomeWindowVC"), true);
+            else
+                AlertMessage.ShowAlert("Log in failed", "Check the server, its ports, the login and the password.", "OK");
         }
 
         protected override void ViewModelWillUpdate(BaseVM viewModel)
@@ -463,11 +499,11 @@ namespace GalteTec.UI
         public override void ViewWillAppear(bool animated)
         {
             base.ViewWillAppear(animated);
-            loginField.Text = Utils.UserData.Login;
-            passwordField.Text = Utils.UserData.Password;
-            URLField.Text = Utils.UserData.Url;
-            PortField.Text = Utils.UserData.PortDashboard;
-            PortApiField.Text = Utils.UserData.PortApi;
+            loginField.Text = Settings.LoginUser;
+            passwordField.Text = Settings.PasswordUser;
+            URLField.Text = Settings.ServerURL;
+            PortField.Text = Settings.PortSocket;
+            PortApiField.Text = Settings.PortAPI;
         }
         public override void WillRotate(UIInterfaceOrientation toInterfaceOrientation, double duration)
         {
@@ -479,6 +515,7 @@ namespace GalteTec.UI
         #endregion
     }
 
+    [Register("WelcomeWindowVC")]
     public class WelcomeWindowVC:UIViewController
     {
         #region Fields
@@ -612,7 +649,10 @@ namespace GalteTec.UI
             if (UICreated)
                 return;
 
+            ParentViewInit();
+            Background = new UIImageView(ParentView.Bounds);
             InitBackgroungAndText();
+            UICreated = true;
         }
 
         void InitBackgroungAndText()
@@ -632,6 +672,12 @@ namespace GalteTec.UI
         protected void ParentViewInit()
         {
             ParentView = View;
+        }
+
+        public override void PrepareForSegue(UIStoryboardSegue segue, NSObject sender)
+        {
+            base.PrepareForSegue(segue, sender);
+            ((MainVC)segue.DestinationViewController).ViewModel = new MainVM();
         }
         #endregion
 
