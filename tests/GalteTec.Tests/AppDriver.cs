@@ -52,6 +52,7 @@ namespace GalteTec.Tests
         public void StopServer()
         {
             server.Stop();
+            server = null;
         }
 
         public void Launch()
@@ -76,7 +77,7 @@ namespace GalteTec.Tests
         {
             Launch();
             LogIn("secret");
-            WaitUntil(() => Rows<UI.MainMenuTVCell>().Length > 0);
+            WaitForRows<UI.MainMenuTVCell>("Sales", "Staff");
         }
 
         public UILabel ProtocolBox()
@@ -112,6 +113,11 @@ namespace GalteTec.Tests
         public string[] Rows<TCell>() where TCell : UITableViewCell
         {
             return Find<TCell>(Top.View).Select(c => c.TextLabel.Text).ToArray();
+        }
+
+        public void WaitForRows<TCell>(params string[] rows) where TCell : UITableViewCell
+        {
+            WaitUntil(() => Rows<TCell>().SequenceEqual(rows));
         }
 
         public void TapRow<TCell>(string text) where TCell : UITableViewCell
@@ -160,7 +166,7 @@ namespace GalteTec.Tests
 
         public void Dispose()
         {
-            server.Stop();
+            server?.Stop();
             File.Delete(settingsFile);
         }
     }

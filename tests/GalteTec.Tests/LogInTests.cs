@@ -66,11 +66,10 @@ namespace GalteTec.Tests
 
                 app.LogIn("secret");
 
-                AppDriver.WaitUntil(() => app.Top is MainVC);
+                AppDriver.WaitUntil(() => app.Top is MainVC && AppDriver.Find<UILabel>(app.Top.View).Any(l => l.Text == "anna"));
                 var welcome = Assert.IsType<WelcomeWindowVC>(app.Navigation.ViewControllers.Single(vc => !(vc is MainVC)));
                 var background = Assert.IsType<UIImageView>(welcome.View.Subviews[0]);
                 Assert.Contains(background.Image.Name, new[] { "Morning.jpg", "Day.jpg", "Evening.jpg", "Night.jpg" });
-                Assert.Contains("anna", AppDriver.Find<UILabel>(app.Top.View).Select(l => l.Text));
             }
         }
 

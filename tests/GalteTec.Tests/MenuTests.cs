@@ -17,6 +17,7 @@ namespace GalteTec.Tests
                 app.LogInToMainScreen();
 
                 Assert.Equal(new[] { "Sales", "Staff" }, app.Rows<MainMenuTVCell>());
+                Assert.Equal(2, AppDriver.Find<UILabel>(app.Top.View).Count(l => l.Text == "anna"));
             }
         }
 
@@ -35,7 +36,7 @@ namespace GalteTec.Tests
                 var retry = app.Button("Couldn't Load Application Menu.  Try Again?");
                 app.StartServer();
                 AppDriver.Tap(retry);
-                AppDriver.WaitUntil(() => app.Rows<MainMenuTVCell>().Length == 2);
+                app.WaitForRows<MainMenuTVCell>("Sales", "Staff");
                 Assert.Null(app.Button("Couldn't Load Application Menu.  Try Again?"));
             }
         }
@@ -48,16 +49,13 @@ namespace GalteTec.Tests
                 app.LogInToMainScreen();
 
                 app.TapRow<MainMenuTVCell>("Sales");
-                AppDriver.WaitUntil(() => app.Rows<NavigationItemTVCell>().Length == 2);
-                Assert.Equal(new[] { "2026", "Overview" }, app.Rows<NavigationItemTVCell>());
+                app.WaitForRows<NavigationItemTVCell>("2026", "Overview");
 
                 app.TapRow<NavigationItemTVCell>("2026");
-                AppDriver.WaitUntil(() => app.Rows<NavigationItemTVCell>().FirstOrDefault() == "Q1");
-                Assert.Equal(new[] { "Q1", "Targets" }, app.Rows<NavigationItemTVCell>());
+                app.WaitForRows<NavigationItemTVCell>("Q1", "Targets");
 
                 app.TapRow<NavigationItemTVCell>("Q1");
-                AppDriver.WaitUntil(() => app.Rows<NavigationItemTVCell>().FirstOrDefault() == "By region");
-                Assert.Single(app.Rows<NavigationItemTVCell>());
+                app.WaitForRows<NavigationItemTVCell>("By region");
 
                 AppDriver.Controller(AppDriver.Find<NavigationItemTVCell>(app.Top.View)[0]).NavigationItem.LeftBarButtonItem.Tap();
                 Assert.Equal(new[] { "Q1", "Targets" }, app.Rows<NavigationItemTVCell>());
@@ -78,8 +76,7 @@ namespace GalteTec.Tests
                 Assert.Empty(app.Rows<NavigationItemTVCell>());
                 app.StartServer();
                 AppDriver.Tap(app.Button("Couldn't Load Selection List.  Try Again?"));
-                AppDriver.WaitUntil(() => app.Rows<NavigationItemTVCell>().Length == 1);
-                Assert.Equal("Headcount", app.Rows<NavigationItemTVCell>()[0]);
+                app.WaitForRows<NavigationItemTVCell>("Headcount");
             }
         }
     }

@@ -72,11 +72,11 @@ namespace GalteTec.Tests
                 collection.Source.ItemSelected(collection, NSIndexPath.FromRowSection(1, 0));
                 Assert.EndsWith("/r-targets", Dashboard(app));
 
-                AppDriver.Tap(AppDriver.Find<UIButton>(Tab(app, "Overview"))[0]);
-                Assert.Equal(new[] { "Targets", "By region" }, Tabs(app));
-                Assert.EndsWith("/r-targets", Dashboard(app));
-
                 AppDriver.Tap(AppDriver.Find<UIButton>(Tab(app, "Targets"))[0]);
+                Assert.Equal(new[] { "Overview", "By region" }, Tabs(app));
+                Assert.EndsWith("/r-region", Dashboard(app));
+
+                AppDriver.Tap(AppDriver.Find<UIButton>(Tab(app, "Overview"))[0]);
                 Assert.Equal(new[] { "By region" }, Tabs(app));
                 Assert.EndsWith("/r-region", Dashboard(app));
 

@@ -561,7 +561,10 @@ namespace GalteTec.UI
 
         public void MainMenuItemSelected(MainMenuItem mainMenuItem)
         {
-                new NavigationMenuVM(mainMenuItem.Title, mainMenuItem.UUID).DidUpdate = ViewModelDidUpdate;
+                var navigationMenuVM = new NavigationMenuVM(mainMenuItem.Title, mainMenuItem.UUID);
+                navigationMenuVM.DidUpdate = ViewModelDidUpdate;
+                if (navigationMenuVM.ViewState != BaseVM.ViewStateLoading)
+                    ViewModelDidUpdate(navigationMenuVM);
         }
 
 		public void NavigationMenuItemSelected(NavigationItem navigationItem)

@@ -8,11 +8,12 @@ namespace GalteTec.ViewModels
 {
     public abstract class BaseVM
     {
+        public const int ViewStateLoading = 0;
         public const int ViewStateLoaded = 1;
         public const int ViewStateError = 2;
 
         /// <summary>
-        /// Whether the view model's data has loaded, failed to load (ViewStateError), or is still loading (0)
+        /// Whether the view model's data is loading, has loaded or failed to load
         /// </summary>
         public int ViewState;
         public Action<BaseVM> WillUpdate;
