@@ -914,7 +914,6 @@ namespace UIKit
 
         public string Title { get; set; }
         public string Message { get; set; }
-        public string[] ButtonTitles { get { return buttons.ToArray(); } }
 
         public event EventHandler<UIButtonEventArgs> Clicked;
 

@@ -93,7 +93,6 @@ namespace GalteTec.Tests
                 app.Field("Пароль").ShouldReturn(app.Field("Пароль"));
                 AppDriver.WaitUntil(() => UIAlertView.Shown.Count == 1);
                 Assert.IsType<AuthorizationVC>(app.Top);
-                app.StartServer();
             }
         }
     }
