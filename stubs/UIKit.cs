@@ -855,7 +855,8 @@ namespace UIKit
         {
             if (!IsViewLoaded || TopViewController == null)
                 return;
-            var topView = TopViewController.View;
+            // Loading the top view may change the stack (a controller that segues as it loads): show what is on top after it.
+            _ = TopViewController.View;
             foreach (var subview in View.Subviews)
                 subview.RemoveFromSuperview();
             View.AddSubview(TopViewController.View);
