@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 
 namespace Foundation
 {
@@ -84,6 +85,21 @@ namespace Foundation
 
     public class NSDictionary : NSObject
     {
+    }
+
+    public class NSData : NSObject
+    {
+        private byte[] bytes;
+
+        public static NSData FromString(string s)
+        {
+            return new NSData { bytes = Encoding.UTF8.GetBytes(s) };
+        }
+
+        public override string ToString()
+        {
+            return Encoding.UTF8.GetString(bytes);
+        }
     }
 
     public class NSUrl : NSObject

@@ -160,6 +160,7 @@ namespace UIKit
         public bool Hidden { get; set; }
         public bool UserInteractionEnabled { get; set; } = true;
         public UIViewAutoresizing AutoresizingMask { get; set; }
+        public bool TranslatesAutoresizingMaskIntoConstraints { get; set; } = true;
         public UIColor TintColor { get; set; }
         public CALayer Layer { get; } = new CALayer();
         public UIView Superview { get; private set; }
@@ -177,6 +178,12 @@ namespace UIKit
         public NSLayoutConstraint[] Constraints
         {
             get { lock (constraints) return constraints.ToArray(); }
+        }
+
+        // A touch reaches a view only when it and every view above it take user interaction, as iOS's hit-testing does.
+        internal bool ReceivesTouches
+        {
+            get { return UserInteractionEnabled && (Superview == null || Superview.ReceivesTouches); }
         }
 
         // A controller's root view answers to its controller, any other view to its superview.
@@ -227,6 +234,7 @@ namespace UIKit
         public void AddGestureRecognizer(UIGestureRecognizer gestureRecognizer)
         {
             lock (gestureRecognizers) gestureRecognizers.Add(gestureRecognizer);
+            gestureRecognizer.View = this;
         }
 
         public static void Animate(double duration, double delay, UIViewAnimationOptions options, Action animation, Action completion)
@@ -273,19 +281,23 @@ namespace UIKit
         }
     }
 
+    // An image view takes no user interaction until it is enabled, as on iOS.
     public class UIImageView : UIView
     {
         public UIImageView()
         {
+            UserInteractionEnabled = false;
         }
 
         public UIImageView(CGRect frame) : base(frame)
         {
+            UserInteractionEnabled = false;
         }
 
         public UIImageView(UIImage image)
         {
             Image = image;
+            UserInteractionEnabled = false;
         }
 
         public UIImage Image { get; set; }
@@ -307,8 +319,11 @@ namespace UIKit
 
         public UIControlContentHorizontalAlignment HorizontalAlignment { get; set; }
 
+        // Host: the user's finger; it reaches only a control that takes touches.
         public void SendActionForControlEvents(UIControlEvent events)
         {
+            if (!ReceivesTouches)
+                return;
             var handler = events == UIControlEvent.TouchUpInside ? TouchUpInside : events == UIControlEvent.EditingDidBegin ? EditingDidBegin : EditingDidEnd;
             handler?.Invoke(this, EventArgs.Empty);
         }
@@ -557,11 +572,12 @@ namespace UIKit
         }
 
         public bool Enabled { get; set; } = true;
+        public UIView View { get; internal set; }
 
-        // Host: the user's finger made this gesture.
+        // Host: the user's finger made this gesture on its view, which must take touches.
         public void Recognize()
         {
-            if (Enabled)
+            if (Enabled && View != null && View.ReceivesTouches)
                 action();
         }
     }
@@ -625,10 +641,17 @@ namespace UIKit
         }
 
         // Each constraint is kept by its first view (iOS keeps it in the views' nearest common ancestor).
+        // A view that still translates its autoresizing mask into constraints has its frame fixed by them: iOS can't
+        // satisfy both: it logs the conflict and breaks a constraint, here the new one.
         public static void ActivateConstraints(NSLayoutConstraint[] constraints)
         {
             foreach (var constraint in constraints)
             {
+                if (((UIView)constraint.FirstItem).TranslatesAutoresizingMaskIntoConstraints)
+                {
+                    Console.Error.WriteLine("Unable to simultaneously satisfy constraints: breaking " + constraint.FirstAttribute + " of " + constraint.FirstItem.GetType().Name);
+                    continue;
+                }
                 constraint.Active = true;
                 ((UIView)constraint.FirstItem).AddConstraint(constraint);
             }

@@ -9,6 +9,7 @@ using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Web;
 
 namespace ReportServer
 {
@@ -91,7 +92,8 @@ namespace ReportServer
                 Send(context, 404, "application/json; charset=utf-8", "{\"error\":\"not_found\"}");
                 return;
             }
-            var query = context.Request.QueryString;
+            // The token request posts its parameters as a form; the others send them in the url.
+            var query = context.Request.HttpMethod == "POST" ? HttpUtility.ParseQueryString(new StreamReader(context.Request.InputStream).ReadToEnd()) : context.Request.QueryString;
             var action = query["action"];
             object body;
             var status = 200;

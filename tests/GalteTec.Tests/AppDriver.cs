@@ -7,6 +7,7 @@ using System.Threading;
 using Foundation;
 using Plugin.Settings;
 using ReportServer;
+using Security;
 using UIKit;
 using Xunit;
 
@@ -19,11 +20,13 @@ namespace GalteTec.Tests
     public sealed class AppDriver : IDisposable
     {
         private readonly string settingsFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+        private readonly string keychainFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
         private Server server;
 
         public AppDriver()
         {
             CrossSettings.FilePath = settingsFile;
+            SecKeyChain.FilePath = keychainFile;
             ApiPort = FreePort();
             DashboardPort = FreePort();
             StartServer();
@@ -168,6 +171,7 @@ namespace GalteTec.Tests
         {
             server?.Stop();
             File.Delete(settingsFile);
+            File.Delete(keychainFile);
         }
     }
 }

@@ -1,7 +1,10 @@
+using System.IO;
 using System.Linq;
 using GalteTec.Helpers;
+using GalteTec.Service;
 using GalteTec.UI;
 using Microsoft.AppCenter;
+using Plugin.Settings;
 using UIKit;
 using Xunit;
 
@@ -37,6 +40,8 @@ namespace GalteTec.Tests
                 Assert.Equal(app.DashboardPort.ToString(), app.Field("Порт").Text);
                 Assert.Equal(app.ApiPort.ToString(), app.Field("Порт API").Text);
                 Assert.Equal("anna", app.Field("Логин").Text);
+                Assert.Equal("secret", app.Field("Пароль").Text);
+                Assert.DoesNotContain("secret", File.ReadAllText(CrossSettings.FilePath));
             }
         }
 
@@ -58,6 +63,22 @@ namespace GalteTec.Tests
         }
 
         [Fact]
+        public void PasswordIconShowsAndHidesThePassword()
+        {
+            using (var app = new AppDriver())
+            {
+                app.Launch();
+                var password = app.Field("Пароль");
+
+                password.ShouldBeginEditing(password);
+                Assert.False(password.SecureTextEntry);
+                AppDriver.Find<UIImageView>(app.Top.View).Single(v => v.GestureRecognizers.Length > 0).GestureRecognizers[0].Recognize();
+
+                Assert.True(password.SecureTextEntry);
+            }
+        }
+
+        [Fact]
         public void LogInPassesTheWelcomeScreenToTheMainScreen()
         {
             using (var app = new AppDriver())
@@ -70,6 +91,7 @@ namespace GalteTec.Tests
                 var welcome = Assert.IsType<WelcomeWindowVC>(app.Navigation.ViewControllers.Single(vc => !(vc is MainVC)));
                 var background = Assert.IsType<UIImageView>(welcome.View.Subviews[0]);
                 Assert.Contains(background.Image.Name, new[] { "Morning.jpg", "Day.jpg", "Evening.jpg", "Night.jpg" });
+                Assert.DoesNotContain("secret", new API.GetToken("anna", "secret").GetRequestString());
             }
         }
 

@@ -1,4 +1,6 @@
 using System.Linq;
+using GalteTec.UI;
+using GalteTec.ViewModels;
 using UIKit;
 using Xunit;
 
@@ -6,6 +8,32 @@ namespace GalteTec.Tests
 {
     public class MenuAreaTests
     {
+        private class ContentVC : UIViewController
+        {
+            public int Loads;
+
+            public override void ViewDidLoad()
+            {
+                Loads++;
+            }
+        }
+
+        [Fact]
+        public void FullscreenModalClosesFromItsBarAndReloadsItsContentOncePerUpdate()
+        {
+            var content = new ContentVC();
+            UIViewController closed = null;
+            var modal = new ModalFullscreenVC { PresentedVC = content, OnClose = vc => closed = vc, ViewModel = new MainVM() };
+
+            Assert.NotNull(modal.View);
+            modal.ViewModel.WillUpdate(modal.ViewModel);
+            modal.ViewModel.DidUpdate(modal.ViewModel);
+
+            Assert.Equal(2, content.Loads);
+            AppDriver.Tap(AppDriver.Find<UIButton>(content.View).Single());
+            Assert.Same(content, closed);
+        }
+
         [Fact]
         public void MenuButtonSwipesAndFullScreenButtonToggleTheMenuAreaAndStatusBar()
         {
@@ -14,6 +42,7 @@ namespace GalteTec.Tests
                 app.LogInToMainScreen();
                 var main = app.Top;
                 var constraints = AppDriver.Find<UIView>(main.View).SelectMany(v => v.Constraints).ToArray();
+                Assert.Equal(12, constraints.Length);
                 var width = constraints.Single(c => c.FirstAttribute == NSLayoutAttribute.Width);
                 var marginLeft = constraints.Single(c => c.FirstAttribute == NSLayoutAttribute.Left && c.SecondItem == main.View);
                 var marginRight = constraints.Single(c => c.FirstAttribute == NSLayoutAttribute.Right && c.SecondItem == main.View);

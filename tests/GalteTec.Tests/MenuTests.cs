@@ -59,6 +59,10 @@ namespace GalteTec.Tests
 
                 AppDriver.Controller(AppDriver.Find<NavigationItemTVCell>(app.Top.View)[0]).NavigationItem.LeftBarButtonItem.Tap();
                 Assert.Equal(new[] { "Q1", "Targets" }, app.Rows<NavigationItemTVCell>());
+
+                var navigation = (MenuNavigationController)AppDriver.Controller(AppDriver.Find<NavigationItemTVCell>(app.Top.View)[0]).NavigationController;
+                navigation.initializateOrUpdate((MainVC)app.Top, navigation.View.Superview, new NavigationItemCellVM[0], "m-staff", 320);
+                Assert.Single(navigation.ViewControllers);
             }
         }
 

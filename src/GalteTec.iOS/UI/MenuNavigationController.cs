@@ -24,6 +24,7 @@ namespace GalteTec.UI
                 parentView.Subviews[0].RemoveFromSuperview();
             this.View.Frame = new CGRect(0, 0, width, parentView.Frame.Height);
             parentView.AddSubview(this.View);
+            this.ViewControllers = new UIViewController[0];
             this.PushMenu(new NavigationMenuVM(null, new NavigationItem[0])
             {
                 MenuCellVMs = items,

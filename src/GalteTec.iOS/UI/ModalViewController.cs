@@ -1,4 +1,5 @@
 using System;
+using CoreGraphics;
 using GalteTec.ViewModels;
 using UIKit;
 
@@ -13,7 +14,7 @@ namespace GalteTec.UI
 		private UIButton closeButton;
 		private Action<UIViewController> onClose;
 
-		private UIViewController PresentedVC
+		public UIViewController PresentedVC
 		{
 			set
 			{
@@ -86,11 +87,13 @@ namespace GalteTec.UI
 			this.parentView.BackgroundColor = UIColor.White;
 			this.presentedVC.Add(this.parentView);
 			this.BarHeight = 64;
-			this.barView = new UIView();
+			this.barView = new UIView(new CGRect(0, 0, this.parentView.Frame.Width, this.barHeight));
 			this.barView.BackgroundColor = UIColor.White;
-			this.closeButton = new UIButton();
+			this.parentView.Add(this.barView);
+			this.closeButton = new UIButton(new CGRect(0, 0, this.barHeight, this.barHeight));
 			this.closeButton.BackgroundColor = this.View.TintColor;
 			this.closeButton.TouchUpInside += this.CloseButton_TouchUpInside;
+			this.barView.Add(this.closeButton);
 		}
 
 		#region onClick
@@ -110,7 +113,6 @@ namespace GalteTec.UI
 
 		protected override void ViewModelWillUpdate(BaseVM viewModel)
 		{
-			this.presentedVC.ViewDidLoad();
 		}
 	}
 }

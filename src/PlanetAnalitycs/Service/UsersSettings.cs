@@ -36,7 +36,7 @@ namespace GalteTec.Service
         {
             set
             {
-                AppSettings.AddOrUpdateValue(password, value);
+                Settings.PasswordUser = value;
             }
         }
 

@@ -1,5 +1,7 @@
+using Foundation;
 using Plugin.Settings;
 using Plugin.Settings.Abstractions;
+using Security;
 
 namespace GalteTec.Helpers
 {
@@ -52,11 +54,13 @@ namespace GalteTec.Helpers
         {
             get
             {
-                return CrossSettings.Current.GetValueOrDefault("user_pass", string.Empty);
+                var record = SecKeyChain.QueryAsRecord(new SecRecord(SecKind.GenericPassword) { Account = "user_pass" }, out SecStatusCode result);
+                return result == SecStatusCode.Success ? record.ValueData.ToString() : string.Empty;
             }
             set
             {
-                CrossSettings.Current.AddOrUpdateValue("user_pass", value);
+                SecKeyChain.Remove(new SecRecord(SecKind.GenericPassword) { Account = "user_pass" });
+                SecKeyChain.Add(new SecRecord(SecKind.GenericPassword) { Account = "user_pass", ValueData = NSData.FromString(value) });
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
+using System.Text;
 using System.Threading.Tasks;
 using Microsoft.AppCenter.Crashes;
 using Newtonsoft.Json;
@@ -28,7 +29,7 @@ namespace GalteTec.Service
 
                     using (var httpClient = new HttpClient() { BaseAddress = ApplicationSettings.Current.BaseUri, Timeout = TimeSpan.FromSeconds(15) })
                     {
-                        var response = await httpClient.GetAsync(requestUri);
+                        var response = Method == HttpMethod.Post ? await httpClient.PostAsync(requestUri, new StringContent(APICommand(), Encoding.UTF8, "application/x-www-form-urlencoded")) : await httpClient.GetAsync(requestUri);
 
                         var result = await response.Content.ReadAsStringAsync();
 
@@ -46,7 +47,15 @@ namespace GalteTec.Service
 
             public virtual string GetRequestString()
             {
-                return "/test/mobil/list.jsp?" + APICommand();
+                return "/test/mobil/list.jsp" + (Method == HttpMethod.Post ? "" : "?" + APICommand());
+            }
+
+            public virtual HttpMethod Method
+            {
+                get
+                {
+                    return HttpMethod.Get;
+                }
             }
 
             public virtual string APICommand()
@@ -110,6 +119,14 @@ namespace GalteTec.Service
                 this.password = password;
             }
 
+            public override HttpMethod Method
+            {
+                get
+                {
+                    return HttpMethod.Post;
+                }
+            }
+
             public override string APICommand()
             {
                 return "grant_type=" + grantType + "&username=" + Uri.EscapeDataString(username) + "&password=" + Uri.EscapeDataString(password) + "&client_id=" + Uri.EscapeDataString(clientId);
@@ -136,7 +153,7 @@ namespace GalteTec.Service
             string APICommand();
 
             /// <summary>
-            /// Get the complete url with parameters for the API request
+            /// Get the complete url with parameters for the API request; a POST request sends its parameters in the body instead
             /// </summary>
             /// <returns></returns>
             string GetRequestString();

@@ -439,6 +439,7 @@ namespace GalteTec.UI
 						TabsViewController.ViewModel = tabsVm;
                         TabsView.Subviews[1].RemoveFromSuperview();
 						TabsView.AddSubview(TabsViewController.View);
+						TabsViewController.View.TranslatesAutoresizingMaskIntoConstraints = false;
 
 						NSLayoutConstraint.ActivateConstraints(
 							new NSLayoutConstraint[]
@@ -464,6 +465,7 @@ namespace GalteTec.UI
 						if(MainMenuAreaView.Subviews.Length > 0)
                             MainMenuAreaView.Subviews[0].RemoveFromSuperview();
 						MainMenuAreaView.AddSubview(MainMenuVC.View);
+						MainMenuVC.View.TranslatesAutoresizingMaskIntoConstraints = false;
 
 						NSLayoutConstraint.ActivateConstraints(
 							new NSLayoutConstraint[]
@@ -500,6 +502,9 @@ namespace GalteTec.UI
             TabContentView = new UIView();
             TabsView.AddSubviews(MainMenuRightBorder, TabContentView);
             View.AddSubviews(Bar, MainMenuAreaView);
+            TabsView.TranslatesAutoresizingMaskIntoConstraints = false;
+            FullScreenButton.TranslatesAutoresizingMaskIntoConstraints = false;
+            MainMenuAreaView.TranslatesAutoresizingMaskIntoConstraints = false;
             MainMenuWidth = 320;
             MainMenuWidthMinimized = 64;
             MainMenuAreaWidthConstraint = NSLayoutConstraint.Create(MainMenuAreaView, NSLayoutAttribute.Width, NSLayoutRelation.Equal, 1, MainMenuWidth);

@@ -65,6 +65,7 @@ namespace GalteTec.UI
                Background.BackgroundColor = new UIColor(red: 0.17f, green: 0.22f, blue: 0.64f, alpha: 1.0f);
                Background.Alpha = 1.0f;
                Background.AutoresizingMask = UIViewAutoresizing.FlexibleHeight | UIViewAutoresizing.FlexibleWidth;
+               Background.UserInteractionEnabled = true;
 
                parentView.Add(Background);
            }
@@ -407,6 +408,7 @@ namespace GalteTec.UI
 
                 VisiblePasswordImage.Image = new UIImage("VisiblePasswordOff.png");
 
+                VisiblePasswordImage.UserInteractionEnabled = true;
                 VisiblePasswordImage.AddGestureRecognizer(new UITapGestureRecognizer(() =>
                 {
                     bool passwordState = PasswordField.SecureTextEntry;
