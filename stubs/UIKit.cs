@@ -491,16 +491,20 @@ namespace UIKit
             get { return Subviews.OfType<UITableViewCell>().ToArray(); }
         }
 
-        // Asks the source for every row again and keeps the cells, as a table on screen does.
+        // Asks the source for every row again and keeps the cells, as a table on screen does; one reload at a time,
+        // as on iOS, where the main thread runs them all.
         public void ReloadData()
         {
-            foreach (var cell in VisibleCells)
-                cell.RemoveFromSuperview();
-            if (Source == null)
-                return;
-            for (int section = 0; section < Source.NumberOfSections(this); section++)
-                for (int row = 0; row < Source.RowsInSection(this, section); row++)
-                    AddSubview(Source.GetCell(this, NSIndexPath.FromRowSection(row, section)));
+            lock (this)
+            {
+                foreach (var cell in VisibleCells)
+                    cell.RemoveFromSuperview();
+                if (Source == null)
+                    return;
+                for (int section = 0; section < Source.NumberOfSections(this); section++)
+                    for (int row = 0; row < Source.RowsInSection(this, section); row++)
+                        AddSubview(Source.GetCell(this, NSIndexPath.FromRowSection(row, section)));
+            }
         }
     }
 
