@@ -61,7 +61,7 @@ namespace GalteTec.Tests
                 Assert.Equal(new[] { "Q1", "Targets" }, app.Rows<NavigationItemTVCell>());
 
                 var navigation = (MenuNavigationController)AppDriver.Controller(AppDriver.Find<NavigationItemTVCell>(app.Top.View)[0]).NavigationController;
-                navigation.initializateOrUpdate((MainVC)app.Top, navigation.View.Superview, new NavigationItemCellVM[0], "m-staff", 320);
+                navigation.InitializateOrUpdate((MainVC)app.Top, navigation.View.Superview, new NavigationItemCellVM[0], "m-staff", 320);
                 Assert.Single(navigation.ViewControllers);
             }
         }

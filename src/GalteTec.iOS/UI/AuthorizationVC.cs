@@ -257,7 +257,7 @@ namespace GalteTec.UI
         #endregion
 
         #region Methods
-        void SetProtocol()
+        void HideNavigationBar()
         {
             NavigationController.SetNavigationBarHidden(true, false);
             NavigationController.InteractivePopGestureRecognizer.Enabled = false;
@@ -314,7 +314,7 @@ namespace GalteTec.UI
                 return false;
             };
 
-            SetProtocol();
+            HideNavigationBar();
 
             loginField.KeyboardType = UIKeyboardType.ASCIICapable;
             passwordField.KeyboardType = UIKeyboardType.ASCIICapable;

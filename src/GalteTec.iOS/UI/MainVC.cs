@@ -481,7 +481,7 @@ namespace GalteTec.UI
 				case NavigationMenuVM navigationMenuVM:
 					var menuStoryboard = UIStoryboard.FromName("Main", null);
 					MenuNavigationController = menuStoryboard.InstantiateViewController("MenuNavigationController") as MenuNavigationController;
-                    MenuNavigationController.initializateOrUpdate(this, NavigationView, navigationMenuVM.MenuCellVMs, navigationMenuVM.ParentUUID, this.navigationView.Frame.Width);
+                    MenuNavigationController.InitializateOrUpdate(this, NavigationView, navigationMenuVM.MenuCellVMs, navigationMenuVM.ParentUUID, this.navigationView.Frame.Width);
 					break;
 			}
         }

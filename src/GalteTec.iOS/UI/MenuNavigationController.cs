@@ -17,7 +17,7 @@ namespace GalteTec.UI
         /// <summary>
         /// Shows the folder's items in the parent view
         /// </summary>
-        public void initializateOrUpdate(INavigationMenuDelegate menuDelegate, UIView parentView, NavigationItemCellVM[] items, string parentUUID, double width)
+        public void InitializateOrUpdate(INavigationMenuDelegate menuDelegate, UIView parentView, NavigationItemCellVM[] items, string parentUUID, double width)
         {
             this.navigationMenuDelegate = menuDelegate;
             if (parentView.Subviews.Length > 0)
