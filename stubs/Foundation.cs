@@ -145,7 +145,7 @@ namespace Foundation
 
         public static NSUrlCache SharedCache { get; } = new NSUrlCache();
 
-        public NSCachedUrlResponse CachedResponseFor(NSUrlRequest request)
+        public NSCachedUrlResponse CachedResponseForRequest(NSUrlRequest request)
         {
             lock (responses)
             {

@@ -33,7 +33,7 @@ namespace GalteTec.ViewModels
                 UrlBuilder urlHelper = new UrlBuilder(_url.AbsoluteString);
                 var req = new NSUrlRequest(urlHelper.BuildUrl(), NSUrlRequestCachePolicy.ReturnCacheDataElseLoad, 3);
 
-                NSCachedUrlResponse existingCache = NSUrlCache.SharedCache.CachedResponseFor(req);
+                NSCachedUrlResponse existingCache = NSUrlCache.SharedCache.CachedResponseForRequest(req);
                 if (existingCache != null)
                 {
                     NSUrlCache.SharedCache.RemoveCachedResponse(req);
