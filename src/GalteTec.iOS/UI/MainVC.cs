@@ -452,8 +452,7 @@ namespace GalteTec.UI
 					}
 					else
 					{
-						var tabCell = tabsVm.CurrentTabVM;
-						TabsViewController.LoadNewTab(tabCell, true);
+						TabsViewController.LoadNewTab(tabsVm.CurrentTabVM, true);
 					}
 					break;
 			    case MainMenuVM mainMenuVm:
@@ -476,7 +475,7 @@ namespace GalteTec.UI
 								NSLayoutConstraint.Create(MainMenuVC.View, NSLayoutAttribute.Right, NSLayoutRelation.Equal, MainMenuAreaView, NSLayoutAttribute.Right, 1, 0)
 							});
 					}
-                    MainMenuVC.InitializateOrUpdate((MainMenuVM)viewModel, MainMenuAreaView, MainMenuTitle);
+                    MainMenuVC.InitializateOrUpdate(mainMenuVm, MainMenuAreaView, MainMenuTitle);
 					break;
 				case NavigationMenuVM navigationMenuVM:
 					var menuStoryboard = UIStoryboard.FromName("Main", null);
@@ -528,9 +527,8 @@ namespace GalteTec.UI
             _fullScreenButton.UserInteractionEnabled = true;
             _fullScreenButton.TouchUpInside += FullScreen_TouchUpInside;
 
-            var mainVM = (MainVM)ViewModel;
-            LabelBar.Text = mainVM.AccountName;
-            Settings.AccountName = mainVM.AccountName;
+            LabelBar.Text = ViewModel.AccountName;
+            Settings.AccountName = ViewModel.AccountName;
         }
 
 		public override void WillRotate(UIInterfaceOrientation toInterfaceOrientation, double duration)
@@ -549,8 +547,7 @@ namespace GalteTec.UI
 
 		void LogoButton_TouchUpInside(object sender, EventArgs e)
         {
-            NSUrl[] nsUrl = { new NSUrl("itms-apps://" + _settings.AddressURL) };
-            UIApplication.SharedApplication.OpenUrl(nsUrl[0], new NSDictionary(), null);
+            UIApplication.SharedApplication.OpenUrl(new NSUrl("itms-apps://" + _settings.AddressURL), new NSDictionary(), null);
 		}
 
 		void FullScreen_TouchUpInside(object sender, EventArgs e)

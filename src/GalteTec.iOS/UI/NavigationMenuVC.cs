@@ -151,12 +151,12 @@ namespace GalteTec.UI
 			this.buttonLoad = ViewFactory.CreateSecondaryButtonRounded(this.ParentView.Frame, buttonInsets);
 			int buttonLoadHeight = (int)(this.buttonLoad.Frame.Height);
 			this.buttonLoad.Hidden = true;
-			int viewWidth = (int)(this.TableView.Frame.Width - (this.ContentInsets.Left * 2) - (float)(buttonLoadHeight * 7));
+			int viewWidth = (int)(this.TableView.Frame.Width - (this.ContentInsets.Left * 2) - (buttonLoadHeight * 7));
 			this.menuHeaderHeight = (int)(buttonLoadHeight * 3f / 5f);
 			this.widthTextMenuItem = (int)(viewWidth * 3f / 5f);
 			this.sizeTextMenuItem = (int)(this.widthTextMenuItem / 3f);
 			this.menuItemHeight = (int)(buttonLoadHeight * 3f / 4f);
-			this.marginItemMenu = (int)((viewWidth - ((float)this.widthTextMenuItem * 3f)) / 8f);
+			this.marginItemMenu = (int)((viewWidth - (this.widthTextMenuItem * 3f)) / 8f);
 			this.ParentView.AddSubview(this.buttonLoad);
 			this.buttonLoad.TouchUpInside += ButtonLoad_TouchUpInside;
 		}
@@ -218,7 +218,7 @@ namespace GalteTec.UI
 		async void ButtonLoad_TouchUpInside(object sender, EventArgs e)
 		{
 			this.ParentView.Hidden = true;
-			await((this.ViewModel as NavigationMenuVM)).LoadApplicationMenu();
+			await this.ViewModel.LoadApplicationMenu();
 		}
 
 		private void CreateBackButton()

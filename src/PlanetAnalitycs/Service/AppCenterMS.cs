@@ -55,11 +55,9 @@ namespace GalteTec.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void CurrentDomainOnUnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
-            if (!(e is UnhandledExceptionEventArgs ex))
-                return;
-            Logger.DebugOutputTextError((ex.ExceptionObject as Exception));
+            Logger.DebugOutputTextError(e.ExceptionObject as Exception);
             if (e.IsTerminating)
-                Crashes.TrackError(ex.ExceptionObject as Exception);
+                Crashes.TrackError(e.ExceptionObject as Exception);
         }
     }
 }

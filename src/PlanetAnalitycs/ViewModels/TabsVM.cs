@@ -41,7 +41,6 @@ namespace GalteTec.ViewModels
                 {
                     return new TabCellVM(e.Title, e)
                     {
-                        Title = e.Title,
                         IsSelected = false,
                         Type = e.Type
                     };
@@ -82,7 +81,6 @@ namespace GalteTec.ViewModels
             {
                 new TabCellVM(tabViewModel.Title, tabViewModel)
                 {
-                    Title = tabViewModel.Title,
                     IsSelected = false,
                     Type = tabViewModel.Type
                 }
