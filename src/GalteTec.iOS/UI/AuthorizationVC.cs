@@ -62,7 +62,7 @@ namespace GalteTec.UI
 
                Background = new UIImageView(parentView.Bounds);
 
-               Background.BackgroundColor = new UIColor(red: 0.17f, green: 0.22f, blue: 0.64f, alpha: 1.0f);
+               Background.BackgroundColor = Utils.Colors.MainMenuBackgroundColor;
                Background.Alpha = 1.0f;
                Background.AutoresizingMask = UIViewAutoresizing.FlexibleHeight | UIViewAutoresizing.FlexibleWidth;
                Background.UserInteractionEnabled = true;
@@ -358,7 +358,7 @@ namespace GalteTec.UI
             };
             PasswordField.EditingDidEnd += (sender, e) =>
             {
-                LinePassword.BackgroundColor = new UIColor(red: 0.44f, green: 0.61f, blue: 1.0f, alpha: 1.0f);
+                LinePassword.BackgroundColor = Utils.Colors.InputColor;
             };
 
             LoginField.EditingDidBegin += (sender, e) =>
@@ -367,7 +367,7 @@ namespace GalteTec.UI
             };
             LoginField.EditingDidEnd += (sender, e) =>
             {
-                LineLogin.BackgroundColor = new UIColor(red: 0.44f, green: 0.61f, blue: 1.0f, alpha: 1.0f);
+                LineLogin.BackgroundColor = Utils.Colors.InputColor;
             };
 
             URLField.EditingDidBegin += (sender, e) =>
@@ -376,7 +376,7 @@ namespace GalteTec.UI
             };
             URLField.EditingDidEnd += (sender, e) =>
             {
-                LineURL.BackgroundColor = new UIColor(red: 0.44f, green: 0.61f, blue: 1.0f, alpha: 1.0f);
+                LineURL.BackgroundColor = Utils.Colors.InputColor;
             };
 
             PortField.EditingDidBegin += (sender, e) =>
@@ -385,7 +385,7 @@ namespace GalteTec.UI
             };
             PortField.EditingDidEnd += (sender, e) =>
             {
-                LinePort.BackgroundColor = new UIColor(red: 0.44f, green: 0.61f, blue: 1.0f, alpha: 1.0f);
+                LinePort.BackgroundColor = Utils.Colors.InputColor;
             };
 
             PortField.KeyboardType = UIKeyboardType.NumberPad;
@@ -396,7 +396,7 @@ namespace GalteTec.UI
             };
             PortApiField.EditingDidEnd += (sender, e) =>
             {
-                LinePortApi.BackgroundColor = new UIColor(red: 0.44f, green: 0.61f, blue: 1.0f, alpha: 1.0f);
+                LinePortApi.BackgroundColor = Utils.Colors.InputColor;
             };
 
             PortApiField.KeyboardType = UIKeyboardType.NumberPad;

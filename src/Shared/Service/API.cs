@@ -27,7 +27,7 @@ namespace GalteTec.Service
                 {
                     Uri requestUri = new Uri(GetRequestString(), UriKind.Relative);
 
-                    using (var httpClient = new HttpClient() { BaseAddress = ApplicationSettings.Current.BaseUri, Timeout = TimeSpan.FromSeconds(15) })
+                    using (var httpClient = new HttpClient() { BaseAddress = ApplicationSettings.Current.BaseUri, Timeout = TimeSpan.FromSeconds(WebLogin.timeOut) })
                     {
                         var response = Method == HttpMethod.Post ? await httpClient.PostAsync(requestUri, new StringContent(APICommand(), Encoding.UTF8, "application/x-www-form-urlencoded")) : await httpClient.GetAsync(requestUri);
 
